@@ -6,7 +6,7 @@ namespace mshtml
 {
 	public interface HTMLDocument
 	{
-		IHTMLElementCollection getElementsByTagName(string v);
+		IHTMLElementCollection getElementsByTagName(string tagName);
 	}
 
 	public interface IHTMLElementCollection : IEnumerable
