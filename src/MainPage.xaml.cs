@@ -32,11 +32,14 @@ namespace FinvoiceXML
 						mFilePath = String.Join(" ", args, 1, args.Length - 1);
 					}
 
-                    String folderFile = Path.GetDirectoryName(mFilePath);
+                    String folderFile = Path.GetDirectoryName(Path.GetFullPath(mFilePath));
                     String folderPath = folderFile + Path.DirectorySeparatorChar;
-					XmlReader myXMLReader = XmlReader.Create(mFilePath);
+					XmlReader myXMLReader;
 					XmlDocument doc = new XmlDocument();
-					doc.Load(myXMLReader);
+					using (myXMLReader = XmlReader.Create(mFilePath))
+					{
+						doc.Load(myXMLReader);
+					}
 
                     // Tunnista, milleinen tiedosto on kyseessä.
                     String[] knownRootElements = new[] { "Finvoice", "FinvoiceReceipt", "Finvoiceack", "FinvoiceReceiverInfo", "FinvoiceSenderInfo", "RIACK" };
@@ -85,13 +88,17 @@ namespace FinvoiceXML
 					myApp.mDeleteTmpFilePath = newTempPath;
 
                     XmlDocument xslt = new XmlDocument();
-                    myXMLReader = XmlReader.Create(folderPath + xslPath);
-                    xslt.Load(myXMLReader);
+                    using (myXMLReader = XmlReader.Create(folderPath + xslPath))
+                    {
+                        xslt.Load(myXMLReader);
+                    }
                     XslCompiledTransform xslCompiledTransform = new XslCompiledTransform();
                     xslCompiledTransform.Load(xslt);
-                    XmlWriter myXmlWriter = XmlWriter.Create(newTempPath, xslCompiledTransform.OutputSettings);
-                    xslCompiledTransform.Transform(doc, myXmlWriter);
-                    myXmlWriter.Close();
+                    using (XmlWriter myXmlWriter = XmlWriter.Create(newTempPath, xslCompiledTransform.OutputSettings))
+                    {
+                        xslCompiledTransform.Transform(doc, myXmlWriter);
+                        myXmlWriter.Close();
+                    }
 
                     // Etsi ja kopioi tarvittaessa tyylitiedosto temp-kansioon, koska läpiklikkauslink ei toimi tyylitiedostossa.
                     try
