@@ -170,12 +170,12 @@ namespace FinvoiceXML
 				// muokataan a href -linkkien target-attribuutti pois ("_blank")
 
 				HTMLDocument htmlDocument = (HTMLDocument)FinvoiceBrowser.Document;
-				IHTMLElementCollection ihTMLElementCollection = htmlDocument.getElementsByTagName("a");
-				if(ihTMLElementCollection.length > 0)
+				IHTMLElementCollection anchorElements = htmlDocument.getElementsByTagName("a");
+				if(anchorElements.length > 0)
                 {
-					foreach(object hTMLAnchorElement in ihTMLElementCollection)
+					foreach(object anchorElement in anchorElements)
                     {
-						((DispHTMLAnchorElement)hTMLAnchorElement).removeAttribute("target");
+						((DispHTMLAnchorElement)anchorElement).removeAttribute("target");
                     }
                 }
 
