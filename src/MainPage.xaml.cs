@@ -32,8 +32,7 @@ namespace FinvoiceXML
 						mFilePath = String.Join(" ", args, 1, args.Length - 1);
 					}
 
-                    String folderFile = Path.GetDirectoryName(Path.GetFullPath(mFilePath));
-                    String folderPath = folderFile + Path.DirectorySeparatorChar;
+                    String folderPath = Path.GetDirectoryName(Path.GetFullPath(mFilePath)) + Path.DirectorySeparatorChar;
 					XmlReader myXMLReader;
 					XmlDocument doc = new XmlDocument();
 					using (myXMLReader = XmlReader.Create(mFilePath))
