@@ -96,7 +96,6 @@ namespace FinvoiceXML
                     using (XmlWriter myXmlWriter = XmlWriter.Create(newTempPath, xslCompiledTransform.OutputSettings))
                     {
                         xslCompiledTransform.Transform(doc, myXmlWriter);
-                        myXmlWriter.Close();
                     }
 
                     // Etsi ja kopioi tarvittaessa tyylitiedosto temp-kansioon, koska läpiklikkauslink ei toimi tyylitiedostossa.
